@@ -1,0 +1,9 @@
+using UnityEngine;
+
+
+public class AVGetJarManagerIOS : AVGetJarManager
+{	
+	public override void MakePurchase( int index )
+	{
+	}
+}

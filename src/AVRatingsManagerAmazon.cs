@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class AVRatingsManagerAmazon : AVRatingsManager
+{
+	protected override void OnStart ()
+	{
+		base.OnStart ();
+	}
+	
+	public override bool HasRated()
+	{
+		return ( PlayerData.AskedToRate == 1 );
+	}
+	
+	public override void AskToRate()
+	{
+		PlayerData.AskedToRate = 1;
+		base.AskToRate();
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class AVRatingsManagerBinding
+{	
+	public static void AskToRate( string appName )
+    {
+	}
+}

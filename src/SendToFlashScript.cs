@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class SendToFlashScript : MonoBehaviour
+{
+	public object responder;
+	
+	void Start()
+	{
+		gameObject.name = "SendToFlashScript";	
+	}
+	
+	void SetResponder( object o )
+	{
+	}
+	
+	public void OpenBox10()
+	{	
+	}
+}
