@@ -22,23 +22,42 @@ public class AVAndroidInterface : MonoBehaviour
 
     private static void CallVoidFunction(string function, string sig, object[] args)
     {                         
+        System.IntPtr activity = FindActivity(function, args);
+        AndroidJNI.CallStaticVoidMethod(activity, AndroidJNI.GetStaticMethodID(activity, function, sig), JNIArgs(args));
     }
 
     private static bool CallBoolFunction(string function, string sig, object[] args)
     {        
-        return false;
+        System.IntPtr activity = FindActivity(function, args);
+        return AndroidJNI.CallStaticBooleanMethod(activity, AndroidJNI.GetStaticMethodID(activity, function, sig), JNIArgs(args));
     }
 
     private static int CallIntFunction(string function, string sig, object[] args)
     {
-        return 0;        
+        System.IntPtr activity = FindActivity(function, args);
+        return AndroidJNI.CallStaticIntMethod(activity, AndroidJNI.GetStaticMethodID(activity, function, sig), JNIArgs(args));
     }
 
     private static string CallStringFunction(string function, string sig, object[] args)
     {
-		return string.Empty;
+        System.IntPtr activity = FindActivity(function, args);
+        return AndroidJNI.CallStaticStringMethod(activity, AndroidJNI.GetStaticMethodID(activity, function, sig), JNIArgs(args));
 	}
 	
+    /// <summary>
+    /// Logs the call and finds the activity class whose static method it calls.
+    /// </summary>
+    private static System.IntPtr FindActivity(string function, object[] args)
+    {
+        Debug.Log("AVAndroidInterface: " + function + "(" + MakePrintableArgs(args) + ")");
+        return AndroidJNI.FindClass(packageID + activityID);
+    }
+
+    private static jvalue[] JNIArgs(object[] args)
+    {
+        return AndroidJNIHelper.CreateJNIArgArray(args != null ? args : new object[0]);
+    }
+
 	private static string MakePrintableArgs( object[] args )
 	{
 		if ( args != null ) 
@@ -251,7 +270,7 @@ public class AVAndroidInterface : MonoBehaviour
 
 		public static void AmazonRequestPurchase( string sku )
 		{	
-			CallVoidFunction( "RequestAmazonInAppPurchase", "()V", new object[] { sku } );
+			CallVoidFunction( "RequestAmazonInAppPurchase", "(Ljava/lang/String;)V", new object[] { sku } );
 		}
 	}
 }

@@ -30,14 +30,14 @@ public class AVInAppUnityAmazon : AVInAppUnity
 					string mess = AVUtility.ScrambleString( message );
 					if ( PlayerPrefs.GetInt(  mess, 0 ) == 0 )
 					{
-						AVDialogBox.showConfirmBox( "In App Purchases", "Congratulations! Your purchase of " + id.Name + " was successful!" );
+						AVMsgBox.Show( "In App Purchases", "Congratulations! Your purchase of " + id.Name + " was successful!" );
 						id.OnBought.Invoke( );
 						PlayerPrefs.SetInt( mess, 1 );
 					}
 				}
 				else
 				{
-					AVDialogBox.showConfirmBox( "In App Purchases", "Congratulations! Your purchase of " + id.Name + " was successful!" );
+					AVMsgBox.Show( "In App Purchases", "Congratulations! Your purchase of " + id.Name + " was successful!" );
 					id.OnBought.Invoke( );
 				}				
 				break;

@@ -34,7 +34,7 @@ public class MenuFreeGemsInfoPanel : IMenu
 			return;
 		
 		// The award is once per install: the flag in PlayerPrefs stays 1 after the first claim,
-		// and later taps do nothing, not even close the panel.
+		// and later taps only close the panel.
 		if (PlayerPrefs.GetInt("AwardedSaveMe", 0) == 0)
 		{
 			PlayerPrefs.SetInt("AwardedSaveMe", 1);
@@ -44,11 +44,11 @@ public class MenuFreeGemsInfoPanel : IMenu
 			// Saved at once so a quit right after the tap cannot lose the 5 gems while the flag is
 			// already set.
 			PlayerData.SaveAll();
-			AudioManager.PlayMenuBack();
-			StartCoroutine(AnimatedHide(delegate {
-				NMenuManager.Manager.PopMenu();
-			}));
 		}
+		AudioManager.PlayMenuBack();
+		StartCoroutine(AnimatedHide(delegate {
+			NMenuManager.Manager.PopMenu();
+		}));
 	}
 	
 	/// <summary>
@@ -114,5 +114,13 @@ public class MenuFreeGemsInfoPanel : IMenu
 		// The back button claims the gems as well, so closing this panel by this path also awards
 		// them the first time.
 		ButtonGetFreeGemsOnClick(null, null);
+	}
+	
+	/// <summary>
+	/// I am the Android back button pressed handler.
+	/// </summary>
+	public override void OnBackButtonPressed()
+	{
+		BackButtonOnClick(null, null);
 	}
 }

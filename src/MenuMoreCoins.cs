@@ -335,6 +335,7 @@ public class MenuMoreCoins : IMenu
 		BackButton.onTouchUpInside += BackButtonOnClick;
 		RestoreButton.onTouchUpInside += RestoreButtonOnClick;
 		FacebookButton.onTouchUpInside += FacebookButtonOnClick;
+		TwitterButton.onTouchUpInside += TwitterButtonOnClick;
 		FreeCoinsButton.onTouchUpInside += FreeCoinsOnClick;
 		Free5000Button.onTouchUpInside += Free5000ButtonOnClick;
 		GoldPack1Button.ButtonHandler.onTouchUpInside += BronzeButtonOnClick;

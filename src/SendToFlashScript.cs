@@ -11,9 +11,11 @@ public class SendToFlashScript : MonoBehaviour
 	
 	void SetResponder( object o )
 	{
+		responder = o;
 	}
 	
 	public void OpenBox10()
 	{	
+		MenuWebBranding.OpenBox10Link();
 	}
 }

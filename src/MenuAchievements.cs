@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Achievements screen; the back button returns to the menu under it.
+/// </summary>
+public class MenuAchievements : IMenu
+{
+}
