@@ -7,7 +7,7 @@ public abstract class AVInAppUnity : MonoBehaviour
 {
 	public static AVInAppUnity Instance;
 	
-	private const string SKU = "com.torriro.angrygranrun.";
+	private static readonly string SKU = AVAndroidInterface.packageID.Replace('/', '.');
 	
 	public static AVInAppID BronzePurchase = new AVInAppID( "Bronze Coins", SKU + "bronze", false, "4,999 Coins" );
 	public static AVInAppID BronzePurchasePromo = new AVInAppID( "Bronze Coins Sale", SKU + "bronzepromo", false, "9,999 Coins" );

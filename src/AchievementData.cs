@@ -41,6 +41,6 @@ public class AchievementData
 	
 	static string AchievementID(int index)
 	{
-		return "com.torriro.angrygranrun.achievement" + index;
+		return AVAndroidInterface.packageID.Replace('/', '.') + "achievement" + index;
 	}
 }

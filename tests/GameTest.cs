@@ -32,6 +32,14 @@ public abstract class GameTest
 	}
 
 	/// <summary>
+	/// The PlayerPrefs key and Game Center id of an achievement, built from the app's package.
+	/// </summary>
+	protected static string AchievementKey(int number)
+	{
+		return AVAndroidInterface.packageID.Replace('/', '.') + "achievement" + number;
+	}
+
+	/// <summary>
 	/// A host command: tap, slide, back, wait or ad, followed by 1.5 s of frames.
 	/// </summary>
 	protected static void Do(string command)

@@ -36,7 +36,7 @@ public class MenuTests : GameTest
 	{
 		foreach (int number in numbers)
 		{
-			PlayerPrefs.SetInt("com.torriro.angrygranrun.achievement" + number, 1);
+			PlayerPrefs.SetInt(AchievementKey(number), 1);
 		}
 	}
 

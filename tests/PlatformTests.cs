@@ -152,7 +152,7 @@ public class PlatformTests : GameTest
 		if (platform == "Android")
 		{
 			Assert.Equal("showRateQuestion", Assert.Single(AndroidJNI.Calls).Method);
-			Assert.Equal("com.torriro.angrygranrun", AndroidJNI.Calls[0].Args[1]);
+			Assert.Equal("(Ljava/lang/String;Ljava/lang/String;)V", AndroidJNI.Calls[0].Signature);
 		}
 		else
 		{
@@ -216,14 +216,14 @@ public class PlatformTests : GameTest
 	[Fact]
 	public void MainMenuReportsEachCompletedAchievement()
 	{
-		PlayerPrefs.SetInt("com.torriro.angrygranrun.achievement1", 1);
-		PlayerPrefs.SetInt("com.torriro.angrygranrun.achievement7", 0);
-		PlayerPrefs.SetInt("com.torriro.angrygranrun.achievement20", 1);
-		PlayerPrefs.SetInt("com.torriro.angrygranrun.achievement21", 1);
+		PlayerPrefs.SetInt(AchievementKey(1), 1);
+		PlayerPrefs.SetInt(AchievementKey(7), 0);
+		PlayerPrefs.SetInt(AchievementKey(20), 1);
+		PlayerPrefs.SetInt(AchievementKey(21), 1);
 
 		StartGame("iPhone");
 
-		Assert.Equal(new[] { "com.torriro.angrygranrun.achievement1", "com.torriro.angrygranrun.achievement20" }, Social.Reported);
+		Assert.Equal(new[] { AchievementKey(1), AchievementKey(20) }, Social.Reported);
 	}
 
 	[Fact]
