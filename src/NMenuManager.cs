@@ -176,6 +176,10 @@ public class NMenuManager : MonoBehaviour
 			Application.Quit();
 			return;
 		}
+		if (CurrentMenu == MissionsMenu)
+		{
+			ShowMissionTabs();
+		}
 		CurrentMenu.Show();
 		UpdateWebBranding();
 	}
@@ -201,15 +205,20 @@ public class NMenuManager : MonoBehaviour
 		PushMenu(CostumeMenu);
 	}
 	
+	public void DisplayMissionsMenu()
+	{
+		ShowMissionTabs();
+		PushMenu(MissionsMenu);
+	}
+	
 	/// <summary>
 	/// Slides the mission tabs in with the missions menu.
 	/// </summary>
-	public void DisplayMissionsMenu()
+	void ShowMissionTabs()
 	{
 		NGUITools.SetActive(MissionTabs, true);
 		MissionTabs.transform.localPosition = new Vector3(TabXOffscreenOffset, 0, 0);
 		AVUtility.TweenPositionEaseInOut(MissionTabs, IMenu.TWEEN_POSITION_TIME, Vector3.zero);
-		PushMenu(MissionsMenu);
 	}
 	
 	public void DisplayDailyTaskMenu()

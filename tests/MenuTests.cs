@@ -228,6 +228,7 @@ public class MenuTests : GameTest
 	[InlineData("tap Menus/MainMenu/ScreenButton|back|tap Menus/PauseMenu/AchievementsButton", "AchievementsMenu", null)]
 	[InlineData("tap Menus/MainMenu/MissionsButton|tap Menus/MissionsMenu/AchievementsButton", "AchievementsMenu", "MissionNav Button=Achievements")]
 	[InlineData("tap Menus/MainMenu/MissionsButton|tap Menus/MissionsMenu/BackButton", "MainMenu", "MissionNav Button=Back")]
+	[InlineData("tap Menus/MainMenu/MissionsButton|tap Menus/MissionsMenu/AchievementsButton|back", "MissionsMenu", null)]
 	public void PauseAndMissionsButtonsOpenTheirScreen(string commands, string screen, string sent)
 	{
 		NMenuManager manager = StartGame();
@@ -238,7 +239,7 @@ public class MenuTests : GameTest
 		}
 
 		Assert.Same(GameObject.Find("Menus/" + screen).GetComponent<IMenu>(), manager.WebBranding.CurrentMenu);
-		Assert.False(manager.MissionTabs.activeSelf);
+		Assert.Equal(screen == "MissionsMenu", manager.MissionTabs.activeSelf && manager.MissionTabs.transform.localPosition.Equals(Vector3.zero));
 		Assert.True(sent == null || Sent(sent));
 	}
 
