@@ -85,13 +85,25 @@ public static class Program
 				Console.WriteLine("No slider at " + rest);
 				break;
 			}
-			slider.sliderValue = float.Parse(words[words.Length - 1], CultureInfo.InvariantCulture);
+			float value;
+			if (!float.TryParse(words[words.Length - 1], NumberStyles.Float, CultureInfo.InvariantCulture, out value))
+			{
+				Console.WriteLine("slide PATH VALUE");
+				break;
+			}
+			slider.sliderValue = value;
 			break;
 		case "back":
 			Input.PressKey(KeyCode.Escape);
 			break;
 		case "wait":
-			RunFrames(float.Parse(rest, CultureInfo.InvariantCulture));
+			float seconds;
+			if (!float.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
+			{
+				Console.WriteLine("wait SECONDS");
+				break;
+			}
+			RunFrames(seconds);
 			break;
 		case "ad":
 			if (words.Length != 3)
