@@ -307,11 +307,11 @@ public class MenuMoreCoins : IMenu
 		// Each product's OnBought is overwritten, not added to, so only the latest MenuMoreCoins
 		// instance receives purchase callbacks. These run even while the screen is hidden, which
 		// is why crediting never checks AnimatingMenu.
-		AVInAppUnity.BronzePurchase.OnBought = OnCoinAPurchaseBought;
-		AVInAppUnity.SilverPurchase.OnBought = OnCoinBPurchaseBought;
-		AVInAppUnity.GoldPurchase.OnBought = OnCoinCPurchaseBought;
-		AVInAppUnity.GoldLargePurchase.OnBought = OnCoinEPurchaseBought;
-		AVInAppUnity.DiamondPurchase.OnBought = OnCoinDPurchaseBought;
+		AVInAppUnity.BronzePurchase.OnBought = OnBronzePurchaseBought;
+		AVInAppUnity.SilverPurchase.OnBought = OnSilverPurchaseBought;
+		AVInAppUnity.GoldPurchase.OnBought = OnGoldPurchaseBought;
+		AVInAppUnity.GoldLargePurchase.OnBought = OnGoldLargePurchaseBought;
+		AVInAppUnity.DiamondPurchase.OnBought = OnDiamondPurchaseBought;
 		AVInAppUnity.GemPurchase1.OnBought = OnGemPack1Bought;
 		AVInAppUnity.GemPurchase2.OnBought = OnGemPack2Bought;
 		AVInAppUnity.GemPurchase3.OnBought = OnGemPack3Bought;
@@ -319,10 +319,10 @@ public class MenuMoreCoins : IMenu
 		// Promo products share the handlers of their normal counterparts. The handlers check
 		// SaleManager.IsSaleDay() again when the purchase completes, so the amount credited
 		// depends on the day of completion, not the day of purchase.
-		AVInAppUnity.BronzePurchasePromo.OnBought = OnCoinAPurchaseBought;
-		AVInAppUnity.SilverPurchasePromo.OnBought = OnCoinBPurchaseBought;
-		AVInAppUnity.GoldSuperLargePurchase.OnBought = OnCoinFPurchaseBought;
-		AVInAppUnity.GoldSuperLargePurchasePromo.OnBought = OnCoinFPurchaseBought;
+		AVInAppUnity.BronzePurchasePromo.OnBought = OnBronzePurchaseBought;
+		AVInAppUnity.SilverPurchasePromo.OnBought = OnSilverPurchaseBought;
+		AVInAppUnity.GoldSuperLargePurchase.OnBought = OnGoldSuperLargePurchaseBought;
+		AVInAppUnity.GoldSuperLargePurchasePromo.OnBought = OnGoldSuperLargePurchaseBought;
 		AVInAppUnity.GemPurchase1Promo.OnBought = OnGemPack1Bought;
 		// The timer runs from Awake, not Show, and stops for good once IsSaleDay() turns false. A
 		// sale that starts later in the same session gets no countdown until the component is
@@ -732,7 +732,7 @@ public class MenuMoreCoins : IMenu
 		BackButtonOnClick(null, null);
 	}
 
-	private void OnCoinAPurchaseBought()
+	private void OnBronzePurchaseBought()
 	{
 		// On sale days this pays 9999 coins, otherwise 4999. The same check picks the promo
 		// product in BronzeButtonOnClick.
@@ -755,7 +755,7 @@ public class MenuMoreCoins : IMenu
 	/// <summary>
 	/// On sale days this pays 75000 coins, otherwise 50000.
 	/// </summary>
-	private void OnCoinBPurchaseBought()
+	private void OnSilverPurchaseBought()
 	{
 		if (SaleManager.IsSaleDay())
 		{
@@ -771,7 +771,7 @@ public class MenuMoreCoins : IMenu
 		PlayerData.SaveAll();
 	}
 
-	private void OnCoinCPurchaseBought()
+	private void OnGoldPurchaseBought()
 	{
 		PlayerData.Coins += 300000;
 		GameData.CoinsToSpend = PlayerData.Coins;
@@ -780,7 +780,7 @@ public class MenuMoreCoins : IMenu
 		PlayerData.SaveAll();
 	}
 
-	private void OnCoinDPurchaseBought()
+	private void OnDiamondPurchaseBought()
 	{
 		// The Resources Pack is granted at most once per device. The PlayerPrefs flag set below
 		// makes any later OnBought call, such as one from a restore, return here without crediting
@@ -810,7 +810,7 @@ public class MenuMoreCoins : IMenu
 		AVMsgBox.Show("Resources Pack", "Now you've bought the Resources Pack, you've been equipped with the Penguin Costume!");
 	}
 
-	private void OnCoinEPurchaseBought()
+	private void OnGoldLargePurchaseBought()
 	{
 		PlayerData.Coins += 1000000;
 		GameData.CoinsToSpend = PlayerData.Coins;
@@ -819,7 +819,7 @@ public class MenuMoreCoins : IMenu
 		PlayerData.SaveAll();
 	}
 
-	private void OnCoinFPurchaseBought()
+	private void OnGoldSuperLargePurchaseBought()
 	{
 		PlayerData.Coins += 2200000;
 		GameData.CoinsToSpend = PlayerData.Coins;
