@@ -72,7 +72,7 @@ public class MenuDynamicAd : IMenu
 		AdvertTexture.depth = 2;
 		
 		UIButtonScale scaleBehavior = AdvertTexture.gameObject.AddComponent<UIButtonScale>();
-		scaleBehavior.hover = new Vector3(1, 1, 1);
+		scaleBehavior.hover = Vector3.one;
 		scaleBehavior.pressed = new Vector3(.975f, .975f, .975f);
 		scaleBehavior.duration = 0.2f;
 		
@@ -99,7 +99,7 @@ public class MenuDynamicAd : IMenu
 		// Starts off screen by the tab offset plus the advert width so a wide image is fully
 		// hidden before it slides in.
 		TransformParent.transform.localPosition = new Vector3(NMenuManager.TabXOffscreenOffset + AdvertTexture.transform.localScale.x, 0, 0);
-		AVUtility.TweenPositionEaseInOut(TransformParent, TWEEN_POSITION_TIME, new Vector3(0,0,0));
+		AVUtility.TweenPositionEaseInOut(TransformParent, TWEEN_POSITION_TIME, Vector3.zero);
 		yield return new WaitForSeconds(TWEEN_POSITION_TIME);
 		
 		m_Animating = false;

@@ -260,7 +260,7 @@ public class MenuMain : IMenu
 		AVUtility.TweenPositionEaseInOut(TitleParentObject, TWEEN_POSITION_TIME, new Vector3(0, 0 - (230 + 20), 0));
 		
 		//Raises the bottom buttons
-		AVUtility.TweenPositionEaseInOut(ButtonsParent, TWEEN_POSITION_TIME, new Vector3(0, 0, 0));
+		AVUtility.TweenPositionEaseInOut(ButtonsParent, TWEEN_POSITION_TIME, Vector3.zero);
 		
 		yield break;
 	}

@@ -47,7 +47,7 @@ public class MenuMissions : IMenu {
 		m_Animating = true;
 		// Buttons start 240 below and rise to rest; hide sends them back to the same place.
 		ButtonParentObject.transform.localPosition = new Vector3(0, -240, 0);
-		AVUtility.TweenPositionEaseInOut(ButtonParentObject, TWEEN_POSITION_TIME, new Vector3(0, 0, 0));
+		AVUtility.TweenPositionEaseInOut(ButtonParentObject, TWEEN_POSITION_TIME, Vector3.zero);
 		yield return new WaitForSeconds(TWEEN_POSITION_TIME);
 		
 		m_Animating = false;

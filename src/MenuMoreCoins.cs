@@ -445,7 +445,7 @@ public class MenuMoreCoins : IMenu
 		ResetTransformsForAnimation();
 		AVUtility.TweenPositionEaseInOut(ScrollAnimatorParent, TWEEN_POSITION_TIME, Vector3.zero);
 		yield return new WaitForSeconds(0.026666667f);
-		AVUtility.TweenPositionEaseInOut(ButtonParentObject, TWEEN_POSITION_TIME, new Vector3(0f, 0f, 0f));
+		AVUtility.TweenPositionEaseInOut(ButtonParentObject, TWEEN_POSITION_TIME, Vector3.zero);
 		yield return new WaitForSeconds(TWEEN_POSITION_TIME);
 		AnimatingMenu = false;
 	}

@@ -88,7 +88,7 @@ public class MenuOptions : IMenu
 		
 		AVUtility.TweenPositionEaseInOut(MusicParent,TWEEN_POSITION_TIME,new Vector3(0.0f,-700.0f,0.0f));
 						
-		AVUtility.TweenPositionEaseInOut(ButtonParentObject,TWEEN_POSITION_TIME,new Vector3(0.0f,0.0f,0.0f));
+		AVUtility.TweenPositionEaseInOut(ButtonParentObject,TWEEN_POSITION_TIME,Vector3.zero);
 			
 		// Clear the flag only once the last tweens have had their full time.
 		yield return new WaitForSeconds(TWEEN_POSITION_TIME);
