@@ -34,11 +34,11 @@ public class MenuOptions : IMenu
 		SensitivitySlider.sliderValue = PlayerData.Sensitivity;
 		// No receiver, so sensitivity and sound only take effect when Back saves them.
 		SensitivitySlider.eventReceiver = null;
-		SensitivitySlider.functionName = string.Empty;;
+		SensitivitySlider.functionName = string.Empty;
 		
 		SoundSlider.sliderValue = PlayerData.Sound;
 		SoundSlider.eventReceiver = null;
-		SoundSlider.functionName = string.Empty;;
+		SoundSlider.functionName = string.Empty;
 		
 		MusicSlider.sliderValue = PlayerData.Music;
 		// Music alone previews live: each drag calls OnMusicSliderChanged to set camera audio
