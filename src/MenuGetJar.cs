@@ -12,7 +12,7 @@ public class MenuGetJar : IMenu
 	private const float TWEEN_COLOR_TIME = 0.4f;
 	
 	/// <summary>
-	/// This spacing value is not read by the code shown.
+	/// Spacing between offers; not read at present.
 	/// </summary>
 	private const float OfferSpacing = 150;
 	

@@ -7,7 +7,7 @@ using System.Collections;
 public class MenuMain : IMenu
 {
 	/// <summary>
-	/// This offset is not read by the code shown.
+	/// Offset from the advert height; not read at present.
 	/// </summary>
 	private const float ADVERT_HEIGHT_OFFSET = -10;
 	

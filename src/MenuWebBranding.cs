@@ -39,8 +39,8 @@ public class MenuWebBranding : IMenu {
     public override void Show(){
         base.Show();
 
-		// Only the exact type tests matter here, so a menu deriving from one of these also matches
-		// that branch.
+		// The is tests also match a menu deriving from one of these types, in the first branch that
+		// fits.
 		if(CurrentMenu is MenuMain){
             NGUITools.SetActive(this.IPhoneAdButton.gameObject,true);
             NGUITools.SetActive(this.AndroidAdButton.gameObject,true);
